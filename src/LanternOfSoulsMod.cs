@@ -3,7 +3,6 @@ using System.Linq;
 
 namespace LanternOfSoulsMod
 {
-    using System;
     using System.Reflection;
     using UnityEngine;
     using HarmonyLib;
