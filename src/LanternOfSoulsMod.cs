@@ -15,24 +15,24 @@ namespace LanternOfSoulsMod
         [HarmonyPostfix]
         public static void Postfix(ref float __result, CharacterEquipment __instance, DamageType.Types _type)
         {
-            EquipmentSlot[] EquipmentSlots = __instance.EquipmentSlots;
-            for (int index = 0; index < EquipmentSlots.Length; ++index)
+            EquipmentSlot[] equipmentSlots = __instance.EquipmentSlots;
+            for (int index = 0; index < equipmentSlots.Length; ++index)
             {
                 // Weapons are skipped, because only worn non-weapon equipment can be the bag.
-                if (__instance.HasItemEquipped(index) && !(EquipmentSlots[index].EquippedItem is Weapon))
+                if (__instance.HasItemEquipped(index) && !(equipmentSlots[index].EquippedItem is Weapon))
                 {
-                    Equipment equippedItem = EquipmentSlots[index].EquippedItem;
+                    Equipment equippedItem = equipmentSlots[index].EquippedItem;
                     if (equippedItem is Bag && ((Bag)equippedItem).HasLanternSlot)
                     {
                         BagSlotVisual[] visualSlots = ((Bag)equippedItem).VisualSlots;
                         BagSlotVisual _bagSlotVisual = null;
-                        for (int ndex = 0; ndex < visualSlots.Length; ++ndex)
+                        for (int slotIndex = 0; slotIndex < visualSlots.Length; ++slotIndex)
                         {
                             // Every lantern-authorized slot is checked, so a bag with several such
                             // slots adds each matching lantern.
-                            if (visualSlots[ndex].AuthorizedTypes.Contains(Item.BagCategorySlotType.LanternSlot))
+                            if (visualSlots[slotIndex].AuthorizedTypes.Contains(Item.BagCategorySlotType.LanternSlot))
                             {
-                                _bagSlotVisual = visualSlots[ndex];
+                                _bagSlotVisual = visualSlots[slotIndex];
                                 if (_bagSlotVisual.DisplayedItem != null)
                                 {
                                     // Only the item with this exact ID string adds resistance. Any
