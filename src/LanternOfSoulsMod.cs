@@ -22,9 +22,9 @@ namespace LanternOfSoulsMod
                 if (__instance.HasItemEquipped(index) && !(equipmentSlots[index].EquippedItem is Weapon))
                 {
                     Equipment equippedItem = equipmentSlots[index].EquippedItem;
-                    if (equippedItem is Bag && ((Bag)equippedItem).HasLanternSlot)
+                    if (equippedItem is Bag bag && bag.HasLanternSlot)
                     {
-                        BagSlotVisual[] visualSlots = ((Bag)equippedItem).VisualSlots;
+                        BagSlotVisual[] visualSlots = bag.VisualSlots;
                         BagSlotVisual _bagSlotVisual = null;
                         for (int slotIndex = 0; slotIndex < visualSlots.Length; ++slotIndex)
                         {
