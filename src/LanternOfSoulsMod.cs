@@ -25,24 +25,23 @@ namespace LanternOfSoulsMod
                     if (equippedItem is Bag bag && bag.HasLanternSlot)
                     {
                         BagSlotVisual[] visualSlots = bag.VisualSlots;
-                        BagSlotVisual _bagSlotVisual = null;
                         for (int slotIndex = 0; slotIndex < visualSlots.Length; ++slotIndex)
                         {
                             // Every lantern-authorized slot is checked, so a bag with several such
                             // slots adds each matching lantern.
                             if (visualSlots[slotIndex].AuthorizedTypes.Contains(Item.BagCategorySlotType.LanternSlot))
                             {
-                                _bagSlotVisual = visualSlots[slotIndex];
-                                if (_bagSlotVisual.DisplayedItem != null)
+                                BagSlotVisual bagSlotVisual = visualSlots[slotIndex];
+                                if (bagSlotVisual.DisplayedItem != null)
                                 {
                                     // Only the item with this exact ID string adds resistance. Any
                                     // other item in the lantern slot is ignored.
-                                    if (_bagSlotVisual.DisplayedItem.ItemIDString == "5100080")
+                                    if (bagSlotVisual.DisplayedItem.ItemIDString == "5100080")
                                     {
                                         // Adds to the total the game already computed, so the
                                         // lantern's resistance stacks with the worn gear's for the
                                         // same damage type.
-                                        __result += ((Equipment)_bagSlotVisual.DisplayedItem).GetDamageResistance(_type);
+                                        __result += ((Equipment)bagSlotVisual.DisplayedItem).GetDamageResistance(_type);
                                     }
                                 }
                             }
